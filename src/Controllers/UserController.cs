@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using QuaviVan.Api.Utilities;
 using TALTALIX.NetworkFreight.SeckillAggregateServices.Pos.UserService;
 using QuaviVan.Commons;
 using QuaviVan.Commons.Dto.UserDto;

@@ -45,7 +45,7 @@ namespace QuaviVan.Api.SmartSportsEntitys
         /// </summary>
         [Display(Name = "创建人")]
         [Comment("创建人")]
-        [Column(TypeName = "int)")]
+        [Column(TypeName = "int")]
         public int Creator { get; set; }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace QuaviVan.Api.SmartSportsEntitys
         /// </summary>
         [Display(Name = "修改人")]
         [Comment("修改人")]
-        [Column(TypeName = "int)")]
+        [Column(TypeName = "int")]
         public int Modifier { get; set; }
         /// <summary>
         /// 修改时间

@@ -45,7 +45,7 @@ namespace QuaviVan.Api.SmartSportsEntitys
         /// </summary>
         [Display(Name = "作业内容")]
         [Comment("作业内容")]
-        [Column(TypeName = "nvarchar(max)")]
+        [Column(TypeName = "longtext")]
         public string WorkText { get; set; }
         /// <summary>
         /// 作业类型

@@ -217,7 +217,7 @@ namespace QuaviVan.Api.SmartSportsEntitys
         /// <summary>
         /// 创建人
         /// </summary>
-        [Column(TypeName = "int)"), Display(Name = "创建人")]
+        [Column(TypeName = "int"), Display(Name = "创建人")]
         [Comment("创建人")]
         public int Creator { get; set; }
 
@@ -231,7 +231,7 @@ namespace QuaviVan.Api.SmartSportsEntitys
         /// <summary>
         /// 修改人
         /// </summary>
-        [Column(TypeName = "int)"), Display(Name = "修改人")]
+        [Column(TypeName = "int"), Display(Name = "修改人")]
         [Comment("修改人")]
         public int Modifier { get; set; }
 

@@ -63,6 +63,10 @@ namespace QuaviVan.Api.Utilities
         {
             public string Appid { get; set; }
             public string Secret { get; set; }
+            /// <summary>
+            /// 微信接口地址
+            /// </summary>
+            public string BaseUrl { get; set; }
         }
 
 
