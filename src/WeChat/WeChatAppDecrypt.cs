@@ -19,8 +19,9 @@ namespace QuaviVan.WeChat
             var url = $"{AppSettings.WeChat.BaseUrl}/sns/jscode2session?appid={Uri.EscapeDataString(loginInfo.appid)}&secret={Uri.EscapeDataString(loginInfo.secret)}"
                     + $"&js_code={Uri.EscapeDataString(loginInfo.code ?? "")}&grant_type=authorization_code";
             var session = JObject.Parse(Client.GetStringAsync(url).GetAwaiter().GetResult());
+            // WeChat's error answer (errcode, errmsg) carries no session_key.
             var sessionKey = (string)session["session_key"];
-            if ((int?)session["errcode"] is int errcode && errcode != 0 || string.IsNullOrEmpty(sessionKey))
+            if (string.IsNullOrEmpty(sessionKey))
                 return null;
 
             var signature = Convert.ToHexStringLower(SHA1.HashData(Encoding.UTF8.GetBytes(loginInfo.rawData + sessionKey)));
