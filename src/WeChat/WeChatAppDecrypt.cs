@@ -1,5 +1,6 @@
 using System.Security.Cryptography;
 using System.Text;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using QuaviVan.Api.Utilities;
 using QuaviVan.Commons.Dto.UserDto;
@@ -31,7 +32,7 @@ namespace QuaviVan.WeChat
             using var aes = Aes.Create();
             aes.Key = Convert.FromBase64String(sessionKey);
             var plain = aes.DecryptCbc(Convert.FromBase64String(loginInfo.encryptedData), Convert.FromBase64String(loginInfo.iv));
-            return JObject.Parse(Encoding.UTF8.GetString(plain)).ToObject<WechatUserInfo>();
+            return JsonConvert.DeserializeObject<WechatUserInfo>(Encoding.UTF8.GetString(plain));
         }
     }
 }

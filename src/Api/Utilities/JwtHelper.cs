@@ -11,6 +11,11 @@ namespace QuaviVan.Api.Utilities
     /// </summary>
     public static class JwtHelper
     {
+        /// <summary>
+        /// 签名密钥,签发与校验共用
+        /// </summary>
+        public static SymmetricSecurityKey SecurityKey => new SymmetricSecurityKey(Encoding.UTF8.GetBytes(AppSettings.Secret.JWT));
+
         public static string IssueJwt(UserInfoDto userInfo)
         {
             var claims = new[]
@@ -22,7 +27,7 @@ namespace QuaviVan.Api.Utilities
                 new Claim("name", userInfo.UserName ?? ""),
                 new Claim("phone_number", userInfo.PhoneNo ?? "")
             };
-            var credentials = new SigningCredentials(new SymmetricSecurityKey(Encoding.UTF8.GetBytes(AppSettings.Secret.JWT)), SecurityAlgorithms.HmacSha256);
+            var credentials = new SigningCredentials(SecurityKey, SecurityAlgorithms.HmacSha256);
             var token = new JwtSecurityToken(AppSettings.Secret.Issuer, AppSettings.Secret.Audience, claims,
                 expires: DateTime.Now.AddMinutes(double.Parse(AppSettings.ExpMinutes)), signingCredentials: credentials);
             return new JwtSecurityTokenHandler().WriteToken(token);
