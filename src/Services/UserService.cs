@@ -37,11 +37,13 @@ namespace QuaviVan.Services
             {
                 case 2: // 老师
                     userModel = await QueryUserByRole(x => x.PhoneNo == paramDto.Key && x.UserPwd == paramDto.Password,
-                                                      () => GetTeacherUser(paramDto));
+                                                      () => GetTeacherUser(paramDto),
+                                                      u => _smartSportsContext.Teacher.AnyAsync(x => x.TeacherPhoneNo == u.PhoneNo && x.TeacherStatus == (int)LoginEnum.UserStatus.Enable));
                     break;
                 case 3: // 家长
                     userModel = await QueryUserByRole(x => x.UserName == paramDto.Key && x.UserPwd == paramDto.Password,
-                                                      () => GetParentUser(paramDto));
+                                                      () => GetParentUser(paramDto),
+                                                      u => _smartSportsContext.Student.AnyAsync(x => x.StudentName == u.UserName && x.ParentPhoneNo == u.PhoneNo && x.StudentStatus == (int)LoginEnum.UserStatus.Enable));
                     break;
                 default:
                     throw new BizException("无效的角色ID");
@@ -57,7 +59,8 @@ namespace QuaviVan.Services
 
         // 通用查询方法
         private async Task<User> QueryUserByRole(System.Linq.Expressions.Expression<Func<User, bool>> queryCondition,
-                                                 Func<Task<UserModelDataDto>> createUser)
+                                                 Func<Task<UserModelDataDto>> createUser,
+                                                 Func<User, Task<bool>> sourceEnabled)
         {
             var userModel = await _userContext.Users.FirstOrDefaultAsync(queryCondition);
             if (userModel == null)
@@ -69,6 +72,8 @@ namespace QuaviVan.Services
                 await _userContext.Users.AddAsync(userModel);
                 await _userContext.SaveChangesAsync();
             }
+            else if (!userModel.Enable || !await sourceEnabled(userModel))
+                throw new BizException("账号已禁用");
             return userModel;
         }
 
@@ -223,6 +228,7 @@ namespace QuaviVan.Services
             }
             else
             {
+                if (!userInfo.Enable) throw new BizException("账号已禁用");
                 userInfo.wx_HeadImgUrl = wechatResult.avatarUrl;
                 userInfo.wx_NickName = wechatResult.nickName;
                 userInfo.wx_UnionID = wechatResult.unionId;
@@ -257,9 +263,10 @@ namespace QuaviVan.Services
         {
 
             var roleId = UserLoginContext.Current.RoleId;  
+            var userId = UserLoginContext.Current.UserId;
 
            var res = await _userContext.Users
-                .Where(x => x.RelevanceId == relevanceId)
+                .Where(x => x.RelevanceId == relevanceId && _userContext.Users.Any(u => u.User_Id == userId && u.RelevanceId == relevanceId))
                 .Select(s => new RelatedAccountsDto()
                 {
                     RoleId = s.Role_Id, 

@@ -1,8 +1,11 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
 using QuaviVan.Api.SmartSportsEntitys;
 using QuaviVan.Commons.Dto.UserDto;
+using QuaviVan.Context;
 using TALTALIX.NetworkFreight.SeckillAggregateServices.Pos.UserService;
 
 namespace QuaviVan.Tests;
@@ -38,6 +41,25 @@ public class UserTests(ApiFixture api)
     }
 
     [Fact]
+    public async Task Login_RefusesAnAccountDisabledAtSchoolOrHereAfterItsFirstLogin()
+    {
+        var (atSchool, here) = (api.SeedTeacher(), api.SeedTeacher());
+        await api.Login(2, atSchool.TeacherPhoneNo, "pwd123");
+        var user = await api.Login(2, here.TeacherPhoneNo, "pwd123");
+        using (var scope = api.Services.CreateScope())
+        {
+            scope.ServiceProvider.GetRequiredService<SmartSportsContext>().Teacher.Where(x => x.Id == atSchool.Id).ExecuteUpdate(s => s.SetProperty(x => x.TeacherStatus, 0));
+            scope.ServiceProvider.GetRequiredService<UserContext>().Users.Where(x => x.User_Id == user.User_Id).ExecuteUpdate(s => s.SetProperty(x => x.Enable, false));
+        }
+
+        foreach (var teacher in new[] { atSchool, here })
+        {
+            var response = await api.Client().PostAsJsonAsync("/User/Login", new LoginInfo { RoleId = 2, Key = teacher.TeacherPhoneNo, Password = "pwd123" });
+            Assert.Equal("账号已禁用", await response.Content.ReadAsStringAsync());
+        }
+    }
+
+    [Fact]
     public async Task ParentLogin_WithStudentNameAndNumber()
     {
         var student = new S_Student { SchoolCode = "S001", StudentName = "李" + ApiFixture.NewKey(), StudentNo = ApiFixture.NewKey(), StudentStatus = 1, ParentPhoneNo = "13700000002" };
@@ -51,7 +73,7 @@ public class UserTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task WxLogin_CreatesUserWithPhoneThenUpdatesItForTheSameOpenId()
+    public async Task WxLogin_CreatesUserWithPhoneThenUpdatesItForTheSameOpenIdUntilDisabled()
     {
         var openId = "o" + ApiFixture.NewKey();
         var client = api.Client();
@@ -59,10 +81,14 @@ public class UserTests(ApiFixture api)
         var first = await client.PostAsJsonAsync("/User/WxLogin", await api.PhoneLogin(new { openId, nickName = "小明", phoneNumber = "13800138000" }));
         var created = await first.Content.ReadFromJsonAsync<UserInfoDto>();
         var again = await client.PostAsJsonAsync("/User/WxLogin", await api.PhoneLogin(new { openId, nickName = "大明", phoneNumber = "13800138000" }));
+        using (var scope = api.Services.CreateScope())
+            scope.ServiceProvider.GetRequiredService<UserContext>().Users.Where(x => x.wx_OpenID == openId).ExecuteUpdate(s => s.SetProperty(x => x.Enable, false));
+        var disabled = await client.PostAsJsonAsync("/User/WxLogin", await api.PhoneLogin(new { openId, phoneNumber = "13800138000" }));
 
         Assert.Equal("13800138000", created.PhoneNo);
         Assert.False(string.IsNullOrEmpty(created.Token));
         Assert.Equal(created.User_Id, (await again.Content.ReadFromJsonAsync<UserInfoDto>()).User_Id);
+        Assert.Equal("账号已禁用", await disabled.Content.ReadAsStringAsync());
     }
 
     [Fact]
@@ -94,7 +120,7 @@ public class UserTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task RelatedAccounts_ListsTheSharedAccountsAndMarksTheCaller()
+    public async Task RelatedAccounts_ListsTheCallersSharedAccountsAndMarksTheCaller()
     {
         var teacher = api.SeedTeacher();
         var student = new S_Student { StudentName = "李" + ApiFixture.NewKey(), StudentNo = ApiFixture.NewKey(), StudentStatus = 1 };
@@ -102,9 +128,13 @@ public class UserTests(ApiFixture api)
         var login = await api.Login(2, teacher.TeacherPhoneNo, "pwd123");
         await api.Login(3, student.StudentName, student.StudentNo, login.RelevanceId);
 
+        var other = await api.Login(2, api.SeedTeacher().TeacherPhoneNo, "pwd123");
+
         var accounts = await api.Client(login.Token).GetFromJsonAsync<List<RelatedAccountsDto>>($"/User/RelatedAccounts?relevanceId={login.RelevanceId}");
+        var othersAccounts = await api.Client(other.Token).GetFromJsonAsync<List<RelatedAccountsDto>>($"/User/RelatedAccounts?relevanceId={login.RelevanceId}");
 
         Assert.Equal([(2, true), (3, false)], accounts.OrderBy(a => a.RoleId).Select(a => (a.RoleId, a.IsCurrentLogin)));
+        Assert.Empty(othersAccounts);
     }
 
     [Fact]

@@ -108,7 +108,7 @@ namespace QuaviVan.Api.SmartSportsEntitys
         /// 学校名称
         /// </summary>
         [Display(Name = "学校名称")]
-        [MaxLength(20)]
+        [MaxLength(100)]
         [Editable(true)]
         [Column(TypeName = "nvarchar(100)")]
         public string SchoolName { get; set; }
