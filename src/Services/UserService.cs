@@ -35,12 +35,12 @@ namespace QuaviVan.Services
 
             switch (paramDto.RoleId)
             {
-                case 2: // 老师
+                case (int)LoginEnum.WxUserRole.Teacher: // 老师
                     userModel = await QueryUserByRole(x => x.PhoneNo == paramDto.Key && x.UserPwd == paramDto.Password,
                                                       () => GetTeacherUser(paramDto),
                                                       u => _smartSportsContext.Teacher.AnyAsync(x => x.TeacherPhoneNo == u.PhoneNo && x.TeacherStatus == (int)LoginEnum.UserStatus.Enable));
                     break;
-                case 3: // 家长
+                case (int)LoginEnum.WxUserRole.Parent: // 家长
                     userModel = await QueryUserByRole(x => x.UserName == paramDto.Key && x.UserPwd == paramDto.Password,
                                                       () => GetParentUser(paramDto),
                                                       u => _smartSportsContext.Student.AnyAsync(x => x.StudentName == u.UserName && x.ParentPhoneNo == u.PhoneNo && x.StudentStatus == (int)LoginEnum.UserStatus.Enable));
