@@ -91,8 +91,7 @@ namespace QuaviVan.Controllers
         [HttpGet("RelatedAccounts")]
         public async Task<List<RelatedAccountsDto>> RelatedAccounts(Guid relevanceId)
         {
-            var res = await _userService.RelatedAccounts(relevanceId);
-            return res;
+            return await _userService.RelatedAccounts(relevanceId);
         }
     }
 }

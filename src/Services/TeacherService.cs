@@ -21,7 +21,7 @@ namespace QuaviVan.Services
         public async Task<TeacherProfileDto> TeacherProfile()
         {
             var userId = UserLoginContext.Current.UserId;
-            TeacherProfileDto res = await _userContext.Users.Where(x => x.User_Id == userId).Select(x => new TeacherProfileDto() 
+            return await _userContext.Users.Where(x => x.User_Id == userId).Select(x => new TeacherProfileDto() 
             {
                 UserTrueName = x.UserTrueName,
                 BirthDate = x.BirthDate,
@@ -30,9 +30,6 @@ namespace QuaviVan.Services
                 Height = x.Height,
                 Weight = x.Weight,
             }).FirstOrDefaultAsync();
-
-
-            return res;
         }
 
 

@@ -95,7 +95,7 @@ namespace QuaviVan.Services
                 Gender = teacherUser.Sex,
                 HeadImageUrl = teacherUser.TeacherPhoto,
                 SchoolCode = teacherUser.SchoolCode,
-                RelevanceId = paramDto.RelevanceId != null ? (Guid)paramDto.RelevanceId : Guid.NewGuid(),
+                RelevanceId = paramDto.RelevanceId ?? Guid.NewGuid(),
                 RoleName = "老师",
                 RoleId = (int)LoginEnum.WxUserRole.Teacher
             };
@@ -120,7 +120,7 @@ namespace QuaviVan.Services
                 HeadImageUrl = parentUser.Photo,
                 Address = parentUser.HomeAddress,
                 SchoolCode = parentUser.SchoolCode,
-                RelevanceId = paramDto.RelevanceId != null ? (Guid)paramDto.RelevanceId : Guid.NewGuid(),
+                RelevanceId = paramDto.RelevanceId ?? Guid.NewGuid(),
                 RoleName = "家长",
                 RoleId = (int)LoginEnum.WxUserRole.Parent
             };
@@ -213,7 +213,7 @@ namespace QuaviVan.Services
                     Enable = true,
                     RoleName = "用户",
                     Role_Id = (int)LoginEnum.WxUserRole.User,
-                    RelevanceId = loginPo.RelevanceId != null ? (Guid)loginPo.RelevanceId : Guid.NewGuid()
+                    RelevanceId = loginPo.RelevanceId ?? Guid.NewGuid()
                 };
                 await _userContext.Users.AddAsync(model);
 
@@ -265,21 +265,17 @@ namespace QuaviVan.Services
             var roleId = UserLoginContext.Current.RoleId;  
             var userId = UserLoginContext.Current.UserId;
 
-           var res = await _userContext.Users
+            return await _userContext.Users
                 .Where(x => x.RelevanceId == relevanceId && _userContext.Users.Any(u => u.User_Id == userId && u.RelevanceId == relevanceId))
                 .Select(s => new RelatedAccountsDto()
                 {
                     RoleId = s.Role_Id, 
-                    IsCurrentLogin = s.Role_Id == roleId ? true : false,
+                    IsCurrentLogin = s.Role_Id == roleId,
                     Key=s.UserName ?? "",
                     UserPwd = s.UserPwd ?? "",
                     OpenId=s.wx_OpenID ?? "",
                 } )
                 .ToListAsync();
-
-
-
-            return res;
         }
     }
 

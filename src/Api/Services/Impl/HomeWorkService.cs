@@ -40,7 +40,7 @@ public class HomeWorkService : IHomeWorkService
     public async Task<List<HomeWorkRecordDto>> HomeWorkRecord(string teacherPhoneNo)
     {
         // Filters only by phone number, not school; an unmatched number gives an empty list.
-        var res = await _sportsContext.HomeWork.Where(x => x.TeacherPhoneNo == teacherPhoneNo).Select(x => new HomeWorkRecordDto
+        return await _sportsContext.HomeWork.Where(x => x.TeacherPhoneNo == teacherPhoneNo).Select(x => new HomeWorkRecordDto
         {
             Id = x.Id,
             WorkName = x.WorkName,
@@ -48,6 +48,5 @@ public class HomeWorkService : IHomeWorkService
             StartTime = x.StartTime,
             EndTime = x.EndTime,
         }).ToListAsync();
-        return res;
     }
 }

@@ -24,14 +24,12 @@ public class StudentService : IStudentService
     {
         // Matches on ClassId alone, with no school or status filter; an unknown class returns an
         // empty list, never null.
-        var students = await _sportsContext.Student.Where(x => x.ClassId == classId).Select(x => new StudentListDto
+        return await _sportsContext.Student.Where(x => x.ClassId == classId).Select(x => new StudentListDto
         {
             StudentNo = x.StudentNo,
             StudentName = x.StudentName,
             Sex = x.Sex,
             Photo = x.Photo,
         }).ToListAsync();
-
-        return students;
     }
 }
